@@ -19,6 +19,7 @@ public class AudioManager : MonoBehaviour
 	
 	public void Start()
 	{
+		instance = this;
 		
 		// Survives scene loads, so the looping music continues between menu and game.
 		DontDestroyOnLoad(gameObject);
