@@ -1,7 +1,7 @@
 // A plain stand-in for the Unity engine, which can't be had here. Nothing is rendered and no
 // physics is simulated: it keeps the scene's objects and components, runs frames when the example
 // asks (Awake, Start, Update), loads levels the example registered, and prints one line for each
-// thing a player would see or hear. Only the members the scripts call are here.
+// thing a player would see or hear. Only the members the scripts and the example call are here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

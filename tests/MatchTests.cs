@@ -63,6 +63,7 @@ public class MatchTests : Session
 	public void GoalScoresWhistlesSlowsAndRestartsTheRoundWithTheScore ()
 	{
 		Start("Play", "wait 1");
+		Assert.Contains("AudioManager: plays Ball (volume 0.8", Type("ball OnCollisionEnter player2 8"));
 		string goal = Type("ball OnTriggerEnter bluGoal");
 		Assert.Contains("redNum: sprite numbers1\nAudioManager: plays Whistle", goal);
 		Assert.Equal(0.1f, Time.timeScale);
