@@ -19,6 +19,10 @@ public class AudioManager : MonoBehaviour
 	
 	public void Start()
 	{
+		if(instance != null){
+			Destroy(gameObject);
+			return;
+		}
 		instance = this;
 		
 		// Survives scene loads, so the looping music continues between menu and game.
@@ -52,7 +56,7 @@ public class AudioManager : MonoBehaviour
 	}
 	
 	public static float getLenght( int soundId){
-		return audioSources[3].audio.clip.length;
+		return audioSources[soundId].clip.length;
 		
 	}
 	
@@ -113,9 +117,6 @@ public class AudioManager : MonoBehaviour
 	
 	public static void StopSound( int soundId )
 	{
-		if( PlayerPrefs.GetInt("sfxOff") != 1 )
-		{
-			audioSources[soundId].Stop();
-		}
+		audioSources[soundId].Stop();
 	}
 }

@@ -20,6 +20,10 @@ namespace UnityEngine
 			((GameObject)target).kept = true;
 		}
 
+		public static void Destroy(Object obj){
+			GameObject.scene.Remove((GameObject)obj);
+		}
+
 		internal static string F(float f){
 			double rounded = Math.Round(f, 2);
 			return (rounded == 0 ? 0 : rounded).ToString(CultureInfo.InvariantCulture);

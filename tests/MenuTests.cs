@@ -66,6 +66,9 @@ public class MenuTests : Session
 		Assert.Equal(0, AudioManager.audioSources[3].volume);
 		Assert.Contains("Music: sprite sprites0", Type("Music"));
 		Assert.Equal(0.5f, AudioManager.audioSources[3].volume);
+		AudioSource[] sources = AudioManager.audioSources;
+		Assert.DoesNotContain("plays Loop", Type("Play", "menu"));
+		Assert.Same(sources, AudioManager.audioSources);
 	}
 
 	[Fact]
@@ -94,28 +97,28 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void SoundEffectsAreSilencedBySfxOffButBallAndWhistle ()
+	public void SoundEffectsAreSilencedBySfxOffButBallWhistleAndStop ()
 	{
 		Start();
 		System.Action effects = () => {
 			AudioManager.PlaySound(0);
 			AudioManager.PlaySoundDelayed(4, 1);
-			AudioManager.StopSound(3);
 			AudioManager.PlayJumpSound();
 			AudioManager.PlayWooshSound();
 		};
 		string on = Printed(effects);
 		Assert.Contains("AudioManager: plays Jump (volume 1, pitch 1)", on);
 		Assert.Contains("AudioManager: plays Whistle in 1 s", on);
-		Assert.Contains("AudioManager: stops Loop", on);
 		Assert.Contains("AudioManager: plays Whoosh", on);
 		PlayerPrefs.SetInt("sfxOff", 1);
 		Assert.Equal("", Printed(effects));
 		string always = Printed(() => {
 			AudioManager.PlayBallSound(0.5f);
 			AudioManager.PlayWhistleSound();
+			AudioManager.StopSound(3);
 		});
 		Assert.Contains("AudioManager: plays Ball (volume 0.5", always);
 		Assert.Contains("AudioManager: plays Whistle (volume 1, pitch 1)", always);
+		Assert.Contains("AudioManager: stops Loop", always);
 	}
 }

@@ -1,12 +1,14 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts the game as the example does, with no stored PlayerPrefs and a fixed seed
-// once the menu is up (seed 1 rolls the default mode without paint), and reads what it printed.
+// Each test starts the game as the example does, with no stored PlayerPrefs, no audio manager
+// kept from another test's start and a fixed seed once the menu is up (seed 1 rolls the default
+// mode without paint), and reads what it printed.
 public abstract class Session
 {
 	StringWriter output = new StringWriter();
@@ -15,6 +17,7 @@ public abstract class Session
 	protected Session ()
 	{
 		PlayerPrefs.DeleteAll();
+		typeof(AudioManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Console.SetOut(output);
 	}
 
