@@ -340,8 +340,8 @@ public class RGame : MonoBehaviour
 		
 
 		// A new timer is scheduled every frame, so many callbacks are pending at once; each draws
-		// ainum and fires a jump on one of four values out of maxRange, about 5% at 80 and 8% at
-		// 50.
+		// ainum and fires a jump on 14 or 45 (87 and 101 lie beyond maxRange), about 2.5% at 80
+		// and 4% at 50.
 		Random0();
 		vp_Timer.In(randomv, () => {
 			Random1();

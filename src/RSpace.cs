@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Holds a single flag and does nothing on start.
+/// </summary>
 public class RSpace : MonoBehaviour
 {
-	/// <summary>
-	/// Holds a single flag and does nothing on start.
-	/// </summary>
 	public bool space;
 	// Use this for initialization
 	void Start ()
